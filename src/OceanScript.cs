@@ -791,7 +791,8 @@ public class OceanScript : MonoBehaviour
       
 
         // Taps count only while isCanTouchOtherBubble is true. It is cleared while the character
-        // swims, and set again by OnFallOnGround, the animation callbacks, or the box opening.
+        // swims, and set again by OnFallOnGround, the animation callbacks, the box opening, or the
+        // arrival at the chest once it has begun to open.
         if (isCanTouchOtherBubble&&Input.GetMouseButtonDown(0))
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);//获取射线
@@ -1026,7 +1027,7 @@ public class OceanScript : MonoBehaviour
                 }
 
                 // A chest tap always sends the character, even after the box is opened. The
-                // arrival branch then only returns it to idle.
+                // arrival branch then only returns it to idle and lets taps count again.
                 if (hit.collider.name == "baibaoxiang")
                 {
                     isTouchBubble = true;
@@ -1065,7 +1066,8 @@ public class OceanScript : MonoBehaviour
                 if (isTouchbaibaoxiang)
                 {
                     // The first tap on the chest plays the ramming animation. Once opening has
-                    // started, arriving at the chest only returns the character to idle.
+                    // started, arriving at the chest returns the character to idle and lets taps
+                    // count again, since no animation callback follows to do it.
                     if (!isBoxBeginOpen)
                     {
                         currentXLRstate = XLR_animatorState.XLR_Gongji2;
@@ -1073,6 +1075,7 @@ public class OceanScript : MonoBehaviour
                     else
                     {
                         currentXLRstate = XLR_animatorState.XLR_Idle;
+                        isCanTouchOtherBubble = true;
                     }
                     isArrivingMinDis = false;
                     isTouchbaibaoxiang = false;
