@@ -12,7 +12,8 @@ public class OceanScene
     public const float FrameTime = 1f / 60f;
     /// <summary>How long each of the character's clips plays before its animation event.</summary>
     public const float ClipLength = 1f;
-    /// <summary>The entries of BelretorUIManager, each an Image and its lit Sprite.</summary>
+    /// <summary>The entries of BelretorUIManager, each an Image and its lit Sprite: the bubbles' in
+    /// their order, then the chest's.</summary>
     public static readonly string[] Entries = { "xiaoshouyu", "haixing", "zhangyu", "hujing", "haitong", "haima", "landiao", "lianyu", "baoxiang" };
     /// <summary>The clips that end with an animation event, and the event.</summary>
     private static readonly Dictionary<int, string> clipEvents = new Dictionary<int, string>
@@ -25,7 +26,8 @@ public class OceanScene
     public readonly OceanScript ocean;
     public readonly Animator animator;
     public readonly AudioSource audio;
-    /// <summary>The bubbles, each with the animal inside it.</summary>
+    /// <summary>The bubbles, each with the animal inside it. Their columns are 0.3 apart, more than
+    /// a bubble's radius, so a rising bubble never takes a tap meant for another.</summary>
     public readonly List<(GameObject bubble, GameObject animal)> bubbles = new List<(GameObject, GameObject)>();
     public float time;
     private int clipState = -1;
@@ -47,22 +49,22 @@ public class OceanScene
             ocean.cubeTransforms[i] = Make("Cube" + i, path[i, 0], path[i, 1], path[i, 2]).transform;
         }
         Make("Wall", -3, -2.5f, 7);
-        Make("CubeXLRposition", 0.4f, -0.6f, 5);
-        ocean.box = Make("box", 1.2f, -1, 5.5f);
-        Make("baibaoxiang", 1.2f, -0.8f, 5.5f).AddComponent<SphereCollider>().radius = 0.35f;
-        ocean.rystal_ball = Make("rystal_ball", 1.2f, -0.6f, 5.5f);
+        Make("CubeXLRposition", 0.6f, -0.6f, 5);
+        ocean.box = Make("box", 1.4f, -1, 5.5f);
+        Make("baibaoxiang", 1.4f, -0.8f, 5.5f).AddComponent<SphereCollider>().radius = 0.3f;
+        ocean.rystal_ball = Make("rystal_ball", 1.4f, -0.6f, 5.5f);
         ocean.Shuijingqiuanimator = ocean.rystal_ball.AddComponent<Animator>();
-        ocean.boxCover = Make("boxCover", 1.2f, -0.8f, 5.5f);
-        ocean.boxLighting = Make("boxLighting", 1.2f, -0.3f, 5.5f);
+        ocean.boxCover = Make("boxCover", 1.4f, -0.8f, 5.5f);
+        ocean.boxLighting = Make("boxLighting", 1.4f, -0.3f, 5.5f);
 
-        (ocean.mClownfish_paopao, ocean.mClownfish) = Bubble("Clown_paopao", "Clownfish", -0.9f, 0.5f);
-        (ocean.mStarfishes_paopao, ocean.mStarfishes) = Bubble("Starfishes_paopao", "Starfishes", -0.3f, 0.8f);
-        (ocean.mSquid_paopao, ocean.mSquid) = Bubble("Squid_paopao", "Squid", 0.3f, 0.8f);
-        (ocean.mShark_paopao, ocean.mShark) = Bubble("Shark_paopao", "Shark", 0.9f, 0.5f);
-        (ocean.mWhale_paopao, ocean.mWhale) = Bubble("whale_paopao", "Whale", -1.3f, -0.6f);
-        (ocean.mSeaHorse_paopao, ocean.mSeaHorse) = Bubble("seaHorse_paopao", "SeaHorse", -0.8f, -1.2f);
-        (ocean.mBluetang_paopao, ocean.mBluetang) = Bubble("Bluetang_paopao", "Bluetang", -0.1f, -1.3f);
-        (ocean.mMoorishIdol_paopao, ocean.mMoorishIdol) = Bubble("moorish_paopao", "MoorishIdol", 0.6f, -1.5f);
+        (ocean.mClownfish_paopao, ocean.mClownfish) = Bubble("Clown_paopao", "Clownfish", -1.2f, 0.6f);
+        (ocean.mStarfishes_paopao, ocean.mStarfishes) = Bubble("Starfishes_paopao", "Starfishes", -0.6f, 0.6f);
+        (ocean.mSquid_paopao, ocean.mSquid) = Bubble("Squid_paopao", "Squid", 0, 0.6f);
+        (ocean.mShark_paopao, ocean.mShark) = Bubble("Shark_paopao", "Shark", 0.6f, 0.6f);
+        (ocean.mWhale_paopao, ocean.mWhale) = Bubble("whale_paopao", "Whale", -0.9f, -1.3f);
+        (ocean.mSeaHorse_paopao, ocean.mSeaHorse) = Bubble("seaHorse_paopao", "SeaHorse", -0.3f, -1.3f);
+        (ocean.mBluetang_paopao, ocean.mBluetang) = Bubble("Bluetang_paopao", "Bluetang", 0.3f, -1.3f);
+        (ocean.mMoorishIdol_paopao, ocean.mMoorishIdol) = Bubble("moorish_paopao", "MoorishIdol", 0.9f, -1.3f);
 
         var ui = Make("UI_Belretor", 0, 0, 0).AddComponent<BelretorUIManager>();
         foreach (var entry in Entries)
@@ -134,7 +136,8 @@ public class OceanScene
         }
     }
 
-    private void Log(string line) => Console.WriteLine(FormattableString.Invariant($"[{time,6:F2}s] {line}"));
+    private void Log(string line) => Console.WriteLine(FormattableString.Invariant(
+        $"[{time,6:F2}s] {line}; character at {ocean.transform.position}, {(OceanScript.XLR_animatorState)animator.GetInteger("state")}"));
 
     private static void Send(string message)
     {
@@ -155,7 +158,7 @@ public class OceanScene
     private (GameObject, GameObject) Bubble(string name, string animal, float x, float y)
     {
         var pair = (Make(name, x, y, 5.5f), Make(animal, x, y, 5.5f, 0.5f));
-        pair.Item1.AddComponent<SphereCollider>().radius = 0.25f;
+        pair.Item1.AddComponent<SphereCollider>().radius = 0.18f;
         bubbles.Add(pair);
         return pair;
     }

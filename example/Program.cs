@@ -37,7 +37,7 @@ foreach (var (bubble, animal) in scene.bubbles)
     Console.WriteLine($"{bubble.name} at {bubble.transform.position}; {animal.name} at {animal.transform.position}, scale {animal.transform.localScale}");
 }
 var ball = scene.ocean.rystal_ball.transform;
-Console.WriteLine(FormattableString.Invariant($"rystal_ball turned {Quaternion.Angle(Quaternion.identity, ball.rotation):F1} degrees; boxCover scale {scene.ocean.boxCover.transform.localScale}; crystal ball top {scene.ocean.Shuijingqiuanimator.GetBool("top")}"));
+Console.WriteLine(FormattableString.Invariant($"rystal_ball turned {Quaternion.Angle(Quaternion.identity, ball.rotation):F1} degrees; boxCover scale {scene.ocean.boxCover.transform.localScale}; crystal ball top {scene.ocean.Shuijingqiuanimator.GetBool("top")}; boxLighting {(scene.ocean.boxLighting.activeSelf ? "on" : "off")}"));
 Console.WriteLine("lit UI entries: " + string.Join(", ", scene.LitEntries));
 Console.WriteLine("played: " + string.Join(", ", scene.audio.played.Select(c => c.name)));
 Console.WriteLine("editor: OnDrawGizmos");
