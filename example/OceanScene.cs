@@ -82,6 +82,9 @@ public class OceanScene
     /// <summary>Finds an object by name, hidden or not.</summary>
     public static GameObject Get(string name) => GameObject.all.First(g => g.name == name);
 
+    /// <summary>The state that OceanScript last gave the character's animator.</summary>
+    public OceanScript.XLR_animatorState CharacterState => (OceanScript.XLR_animatorState)animator.GetInteger("state");
+
     public IEnumerable<string> LitEntries => Entries.Where(e => Get(e + "Image").GetComponent<Image>().sprite.name == e + "_lit");
 
     public void Start()
@@ -137,7 +140,7 @@ public class OceanScene
     }
 
     private void Log(string line) => Console.WriteLine(FormattableString.Invariant(
-        $"[{time,6:F2}s] {line}; character at {ocean.transform.position}, {(OceanScript.XLR_animatorState)animator.GetInteger("state")}"));
+        $"[{time,6:F2}s] {line}; character at {ocean.transform.position}, {CharacterState}"));
 
     private static void Send(string message)
     {

@@ -28,7 +28,7 @@ for (int i = 0; i < args.Length; i += 2)
 var character = scene.ocean.transform;
 var box = scene.ocean.box.transform;
 Console.WriteLine(FormattableString.Invariant($"--- at {scene.time:F2} s ---"));
-Console.WriteLine($"character: position {character.position}, scale {character.localScale}, state {(OceanScript.XLR_animatorState)scene.animator.GetInteger("state")}");
+Console.WriteLine($"character: position {character.position}, scale {character.localScale}, state {scene.CharacterState}");
 Console.WriteLine($"character facing {character.forward}; direction to the chest base {(box.position - character.position).normalized}");
 Console.WriteLine($"last path marker {scene.ocean.cubeTransforms[5].position}, CubeXLRposition {OceanScene.Get("CubeXLRposition").transform.position}");
 Console.WriteLine("hidden: " + string.Join(", ", GameObject.all.Where(g => !g.activeSelf).Select(g => g.name)));

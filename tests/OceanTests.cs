@@ -11,7 +11,6 @@ public class OceanTests
 {
     private readonly OceanScene scene = new OceanScene();
 
-    private State CharacterState => (State)scene.animator.GetInteger("state");
     private Transform Character => scene.ocean.transform;
 
     private static void Near(Vector3 expected, Vector3 actual, float tolerance = 0.01f) =>
@@ -30,7 +29,7 @@ public class OceanTests
 
         Near(scene.ocean.cubeTransforms[5].position, Character.position);
         Near(Vector3.one * 0.66f, Character.localScale);
-        Assert.Equal(State.XLR_Idle, CharacterState);
+        Assert.Equal(State.XLR_Idle, scene.CharacterState);
         Near((scene.ocean.box.transform.position - Character.position).normalized, Character.forward);
     }
 
@@ -39,11 +38,11 @@ public class OceanTests
     {
         scene.Start();
         scene.Wait(13.9f);
-        Assert.Equal(State.XLR_Idle, CharacterState);
+        Assert.Equal(State.XLR_Idle, scene.CharacterState);
         scene.Wait(0.3f);
-        Assert.Equal(State.XLR_Moerduo, CharacterState);
+        Assert.Equal(State.XLR_Moerduo, scene.CharacterState);
         scene.Wait(1.1f);
-        Assert.Equal(State.XLR_Idle, CharacterState);
+        Assert.Equal(State.XLR_Idle, scene.CharacterState);
     }
 
     [Fact]
@@ -95,7 +94,7 @@ public class OceanTests
         scene.Wait(1);
 
         Near(standing, Character.position, 0.001f);
-        Assert.Equal(State.XLR_Idle, CharacterState);
+        Assert.Equal(State.XLR_Idle, scene.CharacterState);
     }
 
     [Fact]
@@ -169,9 +168,9 @@ public class OceanTests
 
     private void WaitFor(State state, float limit = 20)
     {
-        for (float waited = 0; CharacterState != state; waited += OceanScene.FrameTime)
+        for (float waited = 0; scene.CharacterState != state; waited += OceanScene.FrameTime)
         {
-            Assert.True(waited < limit, $"still {CharacterState} after {limit} s, not {state}");
+            Assert.True(waited < limit, $"still {scene.CharacterState} after {limit} s, not {state}");
             scene.Wait(OceanScene.FrameTime);
         }
     }
