@@ -1280,7 +1280,7 @@ public class OceanScript : MonoBehaviour
             if (mMoorishIdol_timer >= 0)
             {
                 isMoorishIdol_paopaoSwim = true;
-                mMoorishIdol_paopao.transform.Translate(0, 0.005f, 0);
+                mMoorishIdol_paopao.transform.Translate(0, mBunbleSpeed, 0);
                 mMoorishIdol.transform.localScale = new Vector3(0.2f, 0.2f, 0.2f);
                 mMoorishIdol.transform.Translate(-mFishSpeed, 0, 0);
             }
@@ -1308,7 +1308,7 @@ public class OceanScript : MonoBehaviour
             if (mBluetange_timer >= 0)
             {
                 isBluetang_paopaoSwim = true;
-                mBluetang_paopao.transform.Translate(0, 0.005f, 0);
+                mBluetang_paopao.transform.Translate(0, mBunbleSpeed, 0);
                 mBluetang.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
                 mBluetang.transform.Translate(-mFishSpeed, 0, 0);
             }
@@ -1365,7 +1365,7 @@ public class OceanScript : MonoBehaviour
                 isSeaHorse_paopaoSwim = true;
                 mSeaHorse_paopao.transform.Translate(0, mBunbleSpeed, 0);
                 // The seahorse only shrinks and rises with its bubble's motion; it has no
-                // translate of its own. Its bubble uses the shared mBunbleSpeed.
+                // translate of its own.
                 mSeaHorse.transform.localScale = new Vector3(0.07f, 0.07f, 0.07f);
             }
             else
