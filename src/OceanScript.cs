@@ -1206,8 +1206,7 @@ public class OceanScript : MonoBehaviour
         /// </summary>
         void OnXLRHitPaopao()
     {
-        // isFishStartSwim is never set in the code shown, so the body is only reached if another
-        // caller sets it.
+        // isFishStartSwim is never set, and nothing calls this method, so the body never runs.
         if (isFishStartSwim)
         {
 
